@@ -29,11 +29,14 @@ public class LevelSelectionManager : MonoBehaviour
 
     private void InitLevels()
     {
-        // Runs from 2 up to levels.Length, so levels[1] onward lose their lock image; levels[0] is
-        // left as it is. An empty array skips the loop.
+        // Runs from 2 up to levels.Length, so level i (levels[i - 1]) loses its lock image once
+        // LEVEL-i is 1; levels[0] is left as it is. An empty array skips the loop.
         for (int i = 2; i <= levels.Length; i++)
         {
-            levels[i - 1].transform.Find("LockImage").gameObject.SetActive(false);
+            if (PlayerPrefs.GetInt("LEVEL-" + i).Equals(1))
+            {
+                levels[i - 1].transform.Find("LockImage").gameObject.SetActive(false);
+            }
         }
 
         // Level 1 is always marked unlocked each time this panel opens.

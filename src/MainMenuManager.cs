@@ -134,6 +134,14 @@ public class MainMenuManager : MonoBehaviour
             ShowPanel(firstTimePanel);
         }
 
+        // Next on the level complete panel comes back here to pick the next level of the saved
+        // mode.
+        if (PlayerPrefs.GetInt("NEXTBUTTONPRESSED").Equals(1))
+        {
+            PlayerPrefs.SetInt("NEXTBUTTONPRESSED", 0);
+            ShowPanel(levelSelectionPanel);
+        }
+
         // Music and sound settings are read after the first-run block so new players get the
         // defaults written just above.
         if (PlayerPrefs.GetInt("MUSIC").Equals(1))

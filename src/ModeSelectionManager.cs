@@ -19,6 +19,15 @@ public class ModeSelectionManager : MonoBehaviour
     {
         // Mode 1 is marked unlocked each time the panel opens.
         PlayerPrefs.SetInt("MODE-1", 1);
+
+        // Mode i (modes[i - 1]) loses its lock image once MODE-i is 1.
+        for (int i = 1; i <= modes.Length; i++)
+        {
+            if (PlayerPrefs.GetInt("MODE-" + i).Equals(1))
+            {
+                modes[i - 1].transform.Find("LockImage").gameObject.SetActive(false);
+            }
+        }
     }
 
     private void ShowPanel(GameObject panelToShow)

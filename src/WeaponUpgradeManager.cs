@@ -2087,12 +2087,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 					switch (PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL"))
 					{
 						case 0:
-							if (PlayerPrefs.GetInt("CASH") > 500)
+							if (PlayerPrefs.GetInt("CASH") > 600)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 500);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 600);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2101,12 +2101,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 1:
-							if (PlayerPrefs.GetInt("CASH") > 900)
+							if (PlayerPrefs.GetInt("CASH") > 1000)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 900);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1000);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2115,12 +2115,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 2:
-							if (PlayerPrefs.GetInt("CASH") > 1200)
+							if (PlayerPrefs.GetInt("CASH") > 1400)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1200);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1400);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2129,12 +2129,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 3:
-							if (PlayerPrefs.GetInt("GOLD") > 50)
+							if (PlayerPrefs.GetInt("GOLD") > 60)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL") + 1);
-								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 50);
+								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 60);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2143,12 +2143,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 4:
-							if (PlayerPrefs.GetInt("GOLD") > 70)
+							if (PlayerPrefs.GetInt("GOLD") > 80)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "DAMAGELEVEL") + 1);
-								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 70);
+								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 80);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2184,12 +2184,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 					switch (PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL"))
 					{
 						case 0:
-							if (PlayerPrefs.GetInt("CASH") > 500)
+							if (PlayerPrefs.GetInt("CASH") > 600)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 500);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 600);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2198,12 +2198,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 1:
-							if (PlayerPrefs.GetInt("CASH") > 900)
+							if (PlayerPrefs.GetInt("CASH") > 1000)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 900);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1000);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2212,12 +2212,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 2:
-							if (PlayerPrefs.GetInt("CASH") > 1200)
+							if (PlayerPrefs.GetInt("CASH") > 1400)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1200);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1400);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2226,12 +2226,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 3:
-							if (PlayerPrefs.GetInt("GOLD") > 50)
+							if (PlayerPrefs.GetInt("GOLD") > 60)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL") + 1);
-								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 50);
+								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 60);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2240,12 +2240,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 4:
-							if (PlayerPrefs.GetInt("GOLD") > 70)
+							if (PlayerPrefs.GetInt("GOLD") > 80)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "BULLETSLEVEL") + 1);
-								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 70);
+								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 80);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2260,12 +2260,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 					switch (PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL"))
 					{
 						case 0:
-							if (PlayerPrefs.GetInt("CASH") > 500)
+							if (PlayerPrefs.GetInt("CASH") > 600)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 500);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 600);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2274,12 +2274,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 1:
-							if (PlayerPrefs.GetInt("CASH") > 900)
+							if (PlayerPrefs.GetInt("CASH") > 1000)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 900);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1000);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2288,12 +2288,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 2:
-							if (PlayerPrefs.GetInt("CASH") > 1200)
+							if (PlayerPrefs.GetInt("CASH") > 1400)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL") + 1);
-								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1200);
+								PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") - 1400);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2302,12 +2302,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 3:
-							if (PlayerPrefs.GetInt("GOLD") > 50)
+							if (PlayerPrefs.GetInt("GOLD") > 60)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL") + 1);
-								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 50);
+								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 60);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
@@ -2316,12 +2316,12 @@ public class WeaponUpgradeManager : MonoBehaviour
 							}
 							break;
 						case 4:
-							if (PlayerPrefs.GetInt("GOLD") > 70)
+							if (PlayerPrefs.GetInt("GOLD") > 80)
 							{
 								MusicController.Instance.PlayPowerUpSound();
 								StartCoroutine(ShowBurstParticle());
 								PlayerPrefs.SetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL", PlayerPrefs.GetInt(PlayerPrefs.GetString("SELECTEDWEAPONFORUPGRADE") + "RANGELEVEL") + 1);
-								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 70);
+								PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 80);
 								MainMenuManager.Instance.UpdateText();
 							}
 							else
