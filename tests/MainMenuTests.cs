@@ -187,6 +187,12 @@ public class MainMenuTests : GameTest
         shop._EquipButton("MP5");
         shop._EquipButton(2);
         Assert.Equal((0, 0, 2), (Pref("MP5Equipped"), Pref("2Equipped"), Pref("SELECTEDWEAPON")));
+
+        shop._UpgradeButton("M1911");
+        shop._ShowSelectedWeapon(2);
+        shop._ShowSelectedWeaponName("AK47");
+        Assert.True(Active("AK47") && !Active("M1911") && !Active("UpgradedPanel1"));
+        Assert.Equal("AK47", TextOf("WeaponNameText"));
     }
 
     [Fact]
