@@ -461,15 +461,8 @@ namespace UnityEngine
 
     public static class Time
     {
+        // Scales the time that WaitForSeconds counts; 0 holds it.
         public static float timeScale = 1;
-
-        /// <summary>
-        /// Scaled seconds since the start; a timeScale of 0 holds it.
-        /// </summary>
-        public static float time
-        {
-            get { return (float)Host.scaledTime; }
-        }
     }
 
     public sealed class WaitForSeconds
