@@ -71,6 +71,12 @@ public static class Program
             return;
         }
 
+        if (command.StartsWith("toggle "))
+        {
+            Flip(command.Substring(7).Trim());
+            return;
+        }
+
         string[] words = command.Split(' ', 2);
         string[] target = words[0].Split('.');
         string argument = words.Length > 1 ? words[1].Trim() : null;
@@ -91,6 +97,22 @@ public static class Program
         {
             Console.WriteLine("Exception: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
         }
+    }
+
+    /// <summary>
+    /// A tap on a toggle: flips isOn of the Toggle on the named object, an active one first. Its
+    /// handlers are commands of their own.
+    /// </summary>
+    private static void Flip(string name)
+    {
+        Toggle toggle = TryRead(name, typeof(GameObject), out object found) ? ((GameObject)found).GetComponent<Toggle>() : null;
+        if (toggle == null)
+        {
+            Console.WriteLine("Can't carry out: toggle " + name + " (no such toggle)");
+            return;
+        }
+        toggle.isOn = !toggle.isOn;
+        Console.WriteLine(name + ": isOn " + toggle.isOn);
     }
 
     /// <summary>
