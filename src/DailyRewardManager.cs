@@ -34,8 +34,8 @@ public class DailyRewardManager : MonoBehaviour
 
     private void ToggleGameObjects()
     {
-        // States 1 and -1 each switch only one object on. The other object keeps whatever state it
-        // already had in the scene.
+        // State 1 switches only the button on; the marker keeps whatever state it already had in
+        // the scene. State -1 shows the marker and hides the button.
         switch (PlayerPrefs.GetInt("DAY01"))
         {
             case 0:
@@ -49,6 +49,7 @@ public class DailyRewardManager : MonoBehaviour
 
             case -1:
                 day01Received.SetActive(true);
+                day01ReceiveButton.SetActive(false);
                 break;
         }
 
@@ -65,6 +66,7 @@ public class DailyRewardManager : MonoBehaviour
 
             case -1:
                 day02Received.SetActive(true);
+                day02ReceiveButton.SetActive(false);
                 break;
         }
 
@@ -81,6 +83,7 @@ public class DailyRewardManager : MonoBehaviour
 
             case -1:
                 day03Received.SetActive(true);
+                day03ReceiveButton.SetActive(false);
                 break;
         }
 
@@ -97,6 +100,7 @@ public class DailyRewardManager : MonoBehaviour
 
             case -1:
                 day04Received.SetActive(true);
+                day04ReceiveButton.SetActive(false);
                 break;
         }
 
@@ -113,6 +117,7 @@ public class DailyRewardManager : MonoBehaviour
 
             case -1:
                 day05Received.SetActive(true);
+                day05ReceiveButton.SetActive(false);
                 break;
         }
 
@@ -129,6 +134,7 @@ public class DailyRewardManager : MonoBehaviour
 
             case -1:
                 day06Received.SetActive(true);
+                day06ReceiveButton.SetActive(false);
                 break;
         }
     }

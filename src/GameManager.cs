@@ -309,8 +309,9 @@ public class GameManager : MonoBehaviour {
         cashReward *= 2;
         goldReward *= 2;
 
-        PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + cashReward);
-        PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + goldReward);
+        // The base reward is already paid, so only the added half is paid here.
+        PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + cashReward / 2);
+        PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + goldReward / 2);
 
         cashRewardText.text = string.Empty + cashReward;
         goldRewardText.text = string.Empty + goldReward;

@@ -92,6 +92,8 @@ public class IAPManager : MonoBehaviour, IStoreListener
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e)
     {
         string productId = e.purchasedProduct.definition.id;
+        // Each paid purchase counts once, the mega bundle too; the profile shows the count.
+        PlayerPrefs.SetInt("ITEMSBOUGHT", PlayerPrefs.GetInt("ITEMSBOUGHT") + 1);
 
         if (productId == TEN_SHIELDS || productId == MEGA_BUNDLE)
         {

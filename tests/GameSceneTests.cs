@@ -56,11 +56,11 @@ public class GameSceneTests : GameTest
         Assert.Equal(("200", "9"), (TextOf("CashRewardText"), TextOf("GoldRewardText")));
 
         game._DoubleRewardButton();
-        Assert.Equal((600, 27), (Pref("CASH"), Pref("GOLD")));
+        Assert.Equal((400, 18), (Pref("CASH"), Pref("GOLD")));
         Assert.Equal("400", TextOf("CashRewardText"));
         Assert.False(game.doubleRewardButton.interactable);
         game._WatchVideoButton();
-        Assert.Equal((600, 3), (Pref("CASH"), Pref("SHIELDCOUNT")));
+        Assert.Equal((400, 3), (Pref("CASH"), Pref("SHIELDCOUNT")));
     }
 
     [Fact]

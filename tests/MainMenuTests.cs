@@ -41,11 +41,11 @@ public class MainMenuTests : GameTest
     {
         Load("MainMenu");
         Get<MainMenuManager>()._SetPlayerName("Ann");
-        SetPrefs(("KILLS", 7), ("PLAYERDEATH", 2), ("TOTALHEADSHOTS", 3), ("GUNSBOUGHT", 1));
+        SetPrefs(("KILLS", 7), ("PLAYERDEATH", 2), ("TOTALHEADSHOTS", 3), ("GUNSBOUGHT", 1), ("ITEMSBOUGHT", 4));
         Get<MainMenuManager>()._ProfileButton();
         Assert.True(Active("ProfilePanel"));
         Assert.Equal("Ann", Find("Name").GetComponent<InputField>().text);
-        Assert.Equal(("7", "2", "3", "1"), (TextOf("Kills"), TextOf("PlayerDeath"), TextOf("HeadShots"), TextOf("GunsBought")));
+        Assert.Equal(("7", "2", "3", "1", "4"), (TextOf("Kills"), TextOf("PlayerDeath"), TextOf("HeadShots"), TextOf("GunsBought"), TextOf("ItemsBought")));
     }
 
     [Fact]
@@ -227,7 +227,7 @@ public class MainMenuTests : GameTest
         menu._GoldBundle();
         menu._EnergyBundle();
         menu._MegaBundle();
-        Assert.Equal((0, 0, 0, 1), (Pref("CASH"), Pref("GOLD"), Pref("ENERGY"), Pref("SHIELDCOUNT")));
+        Assert.Equal((0, 0, 0, 1, 0), (Pref("CASH"), Pref("GOLD"), Pref("ENERGY"), Pref("SHIELDCOUNT"), Pref("ITEMSBOUGHT")));
         Assert.Contains("Purchase of megabundle failed", Output);
 
         UnityPurchasing.paysPurchases = true;
@@ -236,7 +236,7 @@ public class MainMenuTests : GameTest
         menu._EnergyBundle();
         Assert.Equal((5000, 500, 100), (Pref("CASH"), Pref("GOLD"), Pref("ENERGY")));
         menu._MegaBundle();
-        Assert.Equal((10000, 1000, 200, 11), (Pref("CASH"), Pref("GOLD"), Pref("ENERGY"), Pref("SHIELDCOUNT")));
+        Assert.Equal((10000, 1000, 200, 11, 4), (Pref("CASH"), Pref("GOLD"), Pref("ENERGY"), Pref("SHIELDCOUNT"), Pref("ITEMSBOUGHT")));
         Assert.Equal(("10000", "1000", "200"), (TextOf("CashText"), TextOf("GoldText"), TextOf("EnergyText")));
     }
 
