@@ -20,13 +20,13 @@ public class InnerMap : MonoBehaviour {
     /// centred pivot gives 50.
     /// </summary>
     public float getMapRadius() {
-        Vector3[] v = new Vector3[4];
-        InnerMapRect.GetLocalCorners(v);
+        Vector3[] corners = new Vector3[4];
+        InnerMapRect.GetLocalCorners(corners);
         float radius;
-        if (Mathf.Abs ( v[0].x ) < Mathf.Abs ( v[0].y ) ) {
-            radius = Mathf.Abs (v[0].x);
+        if (Mathf.Abs ( corners[0].x ) < Mathf.Abs ( corners[0].y ) ) {
+            radius = Mathf.Abs (corners[0].x);
         } else {
-            radius = Mathf.Abs (v[0].y);
+            radius = Mathf.Abs (corners[0].y);
         }
         return radius;
     }

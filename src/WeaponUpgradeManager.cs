@@ -118,9 +118,9 @@ public class WeaponUpgradeManager : MonoBehaviour
     /// </summary>
     void HideAllButtons()
     {
-        foreach(GameObject _selectedButtons in selectedButtons)
+        foreach(GameObject selectedButton in selectedButtons)
         {
-			_selectedButtons.SetActive(false);
+			selectedButton.SetActive(false);
         }
     }
 
